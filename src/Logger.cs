@@ -21,7 +21,7 @@ namespace rms2
                 fs.Seek(-tailLength, SeekOrigin.End);
                 byte[] arryBuffer = new byte[tailLength];
                 int readCount = fs.Read(arryBuffer, 0, (int)tailLength);
-                return System.Text.Encoding.Default.GetString(arryBuffer, 0, readCount);
+                return System.Text.Encoding.UTF8.GetString(arryBuffer, 0, readCount);
             }
         }
 
